@@ -59,6 +59,7 @@ public class GameController : MonoBehaviour {
 
 					TruckAudio.SetActive (true);
 					Truckcanvas.SetActive(true);
+					CarCanvas.SetActive(true);
 			}
 			if (GUI.Button(new Rect(Screen.width * 0.13f, Screen.height*0.51f, Screen.width*0.52f, Screen.height*0.18f), string.Empty,guiSkin.customStyles[3] ))
 			{
