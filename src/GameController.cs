@@ -24,9 +24,14 @@ public class GameController : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (Input.GetKeyDown(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape) && isPause)
 		{
 			isPause = false;
+			Time.timeScale = 1f;
+			GetComponent<AudioSource>().enabled = true;
+			TruckAudio.SetActive (true);
+			Truckcanvas.SetActive(true);
+			CarCanvas.SetActive(true);
 		}
 
 	}

@@ -23,9 +23,13 @@ public class GameController1 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (Input.GetKeyDown(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape) && isPause)
 		{
 			isPause = false;
+			Time.timeScale = 1f;
+			GetComponent<AudioSource>().enabled = true;
+			TruckAudio.SetActive (true);
+			Truckcanvas.SetActive(true);
 		}
 		
 	}
@@ -49,7 +53,7 @@ public class GameController1 : MonoBehaviour {
 			// Drawn before the buttons here, so the buttons appear on top of the panel.
 			GUI.DrawTexture(new Rect(Screen.width*0.3f,Screen.height*0.02f,Screen.width*0.4f,Screen.height*0.6f),pause1);
 Truckcanvas.SetActive(false);
-			// Held at zero on every GUI pass; only resume, restart or main menu set it back to 1.
+			// Held at zero on every GUI pass; only resume (or Escape), restart or main menu set it back to 1.
 			Time.timeScale = 0f;
 			
 			if (GUI.Button(new Rect(Screen.width * 0.35f, Screen.height*0.38f, Screen.width*0.3f, Screen.height*0.14f), string.Empty,guiSkin.customStyles[2] ))

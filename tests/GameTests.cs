@@ -102,6 +102,10 @@ public class GameTests
 		Assert.All(Canvases().Append(Find("TruckAudio")), o => Assert.True(o.activeSelf));
 		Assert.True(Find("Controller").GetComponent<AudioSource>().enabled);
 		Assert.DoesNotContain("resume", GUI.buttons);
+		Play("click pause", "key Escape");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.All(Canvases().Append(Find("TruckAudio")), o => Assert.True(o.activeSelf));
+		Assert.True(Find("Controller").GetComponent<AudioSource>().enabled);
 		GameObject controller = Find("Controller");
 		Play("click pause", "click restart");
 		Assert.NotSame(controller, Find("Controller"));
